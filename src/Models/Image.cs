@@ -1,0 +1,7 @@
+namespace WhatSender.Models
+{
+    public class Image
+    {
+        public string id { get; set; }
+    }
+}

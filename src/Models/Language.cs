@@ -1,0 +1,7 @@
+namespace WhatSender.Models
+{
+    public class Language
+    {
+        public string code { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace WhatSender.Models
+{
+    public class MediaUploadResponse
+    {
+        public string id { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace WhatSender.Models
+{
+    public class TemplateMediaObjectDocument : TemplateMediaObject
+    {
+        public string filename { get; set; }
+    }
+}

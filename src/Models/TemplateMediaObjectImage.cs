@@ -1,0 +1,6 @@
+namespace WhatSender.Models
+{
+    public class TemplateMediaObjectImage : TemplateMediaObject
+    {
+    }
+}
