@@ -15,7 +15,7 @@ namespace WhatSender
 {
     public class MetaAPI
     {
-        private string ApiUrl = "https://graph.facebook.com";
+        private string ApiUrl = Program.AppSettings.ApiUrl;
         private string ApiKey = "";
         private string ApiPhoneNumberID = "";
         private string ApiBusinessAccountID = "";
@@ -187,7 +187,7 @@ namespace WhatSender
             string fileName = fileInfo.Name;
             string extension = fileInfo.Extension;
 
-            string apiUrl = string.Format("https://graph.facebook.com/v13.0/{0}/media", ApiPhoneNumberID);
+            string apiUrl = string.Format("{0}/v13.0/{1}/media", ApiUrl, ApiPhoneNumberID);
 
             using (var httpClient = new HttpClient())
             {
@@ -253,7 +253,7 @@ namespace WhatSender
         public async Task<bool> CheckConnection()
         {
             // The token goes both in the query string and in the Bearer header.
-            string apiUrl = string.Format("https://graph.facebook.com/v13.0/{0}/message_templates?access_token={1}", ApiBusinessAccountID,ApiKey);
+            string apiUrl = string.Format("{0}/v13.0/{1}/message_templates?access_token={2}", ApiUrl, ApiBusinessAccountID,ApiKey);
 
             using (var httpClient = new HttpClient())
             {
@@ -283,7 +283,7 @@ namespace WhatSender
             List<WhatSender.Models.apiTemplate> Templates = new List<apiTemplate>();
 
             
-             string apiUrl = string.Format("https://graph.facebook.com/v13.0/{0}/message_templates?access_token={1}", ApiBusinessAccountID, ApiKey);
+             string apiUrl = string.Format("{0}/v13.0/{1}/message_templates?access_token={2}", ApiUrl, ApiBusinessAccountID, ApiKey);
 
             using (var httpClient = new HttpClient())
             {

@@ -10,6 +10,8 @@ namespace WhatSender
     public class Settings
     {
         public String LastGuid = "";
+        // Where MetaAPI sends its requests.
+        public String ApiUrl = "https://graph.facebook.com";
 
         public void Save(string FName)
         {
