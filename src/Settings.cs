@@ -12,6 +12,9 @@ namespace WhatSender
         public String LastGuid = "";
         // Where MetaAPI sends its requests.
         public String ApiUrl = "https://graph.facebook.com";
+        public String AccessToken = "";
+        public String PhoneNumberID = "";
+        public String BusinessAccountID = "";
 
         public void Save(string FName)
         {
