@@ -169,12 +169,13 @@ namespace WhatSender
                 foreach (WAMessage message in campaign.Messages)
                 {
                     string result = api.SendTemplateMessage(contact.Number, message, contact.Variables);
-                    if (result == "ok!")
+                    bool sent = result == "ok!";
+                    if (sent)
                     {
                         contact.Sent = true;
                         contact.MessageSent = DateTime.Now;
                     }
-                    Report.Rows.Add(new CampaignReportRow() { Number = contact.Number, Message = message.Template.name, Time = DateTime.Now, Status = result == "ok!" ? "Sent" : "Failed", Details = result });
+                    Report.Rows.Add(new CampaignReportRow() { Number = contact.Number, Message = message.Template.name, Time = DateTime.Now, Status = sent ? "Sent" : "Failed", Details = result });
                 }
             }
             campaign.Save();

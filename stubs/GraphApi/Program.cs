@@ -15,9 +15,8 @@ int lastId = 0;
 
 IResult Error(int status, string message) => Results.Json(new { error = new { message } }, statusCode: status);
 bool Authorized(HttpRequest request) => request.Headers.Authorization == "Bearer " + token || request.Query["access_token"] == token;
-string? Refusal(HttpRequest request, string phone) =>
-    !Authorized(request) ? "Invalid OAuth access token." : phone != phoneNumberId ? $"Unknown phone number ID {phone}." : null;
-IResult Refused(HttpRequest request, string refusal) => Error(Authorized(request) ? 400 : 401, refusal);
+IResult? Refusal(HttpRequest request, string phone) =>
+    !Authorized(request) ? Error(401, "Invalid OAuth access token.") : phone != phoneNumberId ? Error(400, $"Unknown phone number ID {phone}.") : null;
 
 app.MapGet("/v13.0/{account}/message_templates", (string account, HttpRequest request) =>
     !Authorized(request) ? Error(401, "Invalid OAuth access token.")
@@ -26,7 +25,7 @@ app.MapGet("/v13.0/{account}/message_templates", (string account, HttpRequest re
 
 app.MapPost("/v13.0/{phone}/media", async (string phone, HttpRequest request) =>
 {
-    if (Refusal(request, phone) is string refusal) return Refused(request, refusal);
+    if (Refusal(request, phone) is IResult refusal) return refusal;
     var form = request.HasFormContentType ? await request.ReadFormAsync() : null;
     if (form == null || form["messaging_product"] != "whatsapp") return Error(400, "messaging_product must be whatsapp.");
     if (form.Files["file"] is not IFormFile file) return Error(400, "No file was uploaded.");
@@ -39,7 +38,7 @@ app.MapPost("/v13.0/{phone}/media", async (string phone, HttpRequest request) =>
 
 app.MapPost("/v13.0/{phone}/messages", async (string phone, HttpRequest request) =>
 {
-    if (Refusal(request, phone) is string refusal) return Refused(request, refusal);
+    if (Refusal(request, phone) is IResult refusal) return refusal;
     JsonNode? message;
     try { message = await JsonNode.ParseAsync(request.Body); }
     catch (System.Text.Json.JsonException) { return Error(400, "The body is not JSON."); }
