@@ -31,10 +31,9 @@ namespace WhatSender
         {
             Template template = new Template() { name = Message.Template.name, language = new Language() { code = Message.Template.language } };
 
-            // Components are built only when Variables holds at least one value. With null or an
-            // empty array the template is sent by name and language alone, even if it has a media
-            // header.
-            if (Variables != null && Variables.Length>0) {
+            // Components are built whenever Variables is given, even empty, so a media header is
+            // sent without body values. With null the template is sent by name and language alone.
+            if (Variables != null) {
 
                 List<TemplateComponent> Components = new List<TemplateComponent>();
 
@@ -185,7 +184,7 @@ namespace WhatSender
             FileInfo fileInfo = new FileInfo(filePath);
 
             string fileName = fileInfo.Name;
-            string extension = fileInfo.Extension;
+            string extension = fileInfo.Extension.ToLowerInvariant();
 
             string apiUrl = string.Format("{0}/v13.0/{1}/media", ApiUrl, ApiPhoneNumberID);
 
@@ -203,10 +202,10 @@ namespace WhatSender
                     // disposes of at the end of the using block.
                     var fileStreamContent = new StreamContent(File.OpenRead(filePath));
 
-                    // The content type is chosen by an exact, case-sensitive match on the
-                    // extension; ".PNG" or any unlisted extension gets no content type.
+                    // The content type is chosen by the extension in any case; an unlisted
+                    // extension gets no content type.
                     if (extension == ".png") fileStreamContent.Headers.ContentType = new MediaTypeHeaderValue("image/png");
-                    if (extension == ".jpg") fileStreamContent.Headers.ContentType = new MediaTypeHeaderValue("image/jpeg");
+                    if (extension == ".jpg" || extension == ".jpeg") fileStreamContent.Headers.ContentType = new MediaTypeHeaderValue("image/jpeg");
                     if (extension == ".pdf") fileStreamContent.Headers.ContentType = new MediaTypeHeaderValue("application/pdf");
                     if (extension == ".doc") fileStreamContent.Headers.ContentType = new MediaTypeHeaderValue("application/msword");
                     if (extension == ".docx") fileStreamContent.Headers.ContentType = new MediaTypeHeaderValue("application/vnd.openxmlformats-officedocument.wordprocessingml.document");
@@ -334,7 +333,7 @@ namespace WhatSender
             request.AddHeader("Accept", "*/*");
             request.AddHeader("Connection", "keep-alive");
             // The content is the request JSON, already serialized as a string.
-            request.AddHeader("Accept-Encoding", "keep-alive");
+            request.AddHeader("Content-Type", "application/json");
 
             request.RequestFormat = DataFormat.Json;
 

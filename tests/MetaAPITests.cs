@@ -52,6 +52,8 @@ namespace WhatSender.Tests
             Assert.Equal("Bad Request", failure[0]);
             Assert.Contains("The body takes 2 parameters, 1 given.", failure[1]);
             Assert.Contains("\"to\":\"15550001\"", failure[2]);
+            apiTemplate invoice = (await Api.LoadAvailableTemplates()).Single(t => t.name == "invoice");
+            Assert.Equal("ok!", Api.SendTemplateMessage("15550001", new WAMessage() { Template = invoice, HeaderMediaLink = "https://example.com/invoice.pdf" }, new string[0]));
         }
 
         [Fact]
@@ -71,6 +73,9 @@ namespace WhatSender.Tests
             Assert.False(string.IsNullOrEmpty(id));
             Assert.Equal("ok!", Api.SendMediaMessage("15550001", id));
             Assert.StartsWith("Bad Request|", Api.SendMediaMessage("15550001", "unknown"));
+            string photo = Path.ChangeExtension(file, ".JPEG");
+            File.Move(file, photo);
+            Assert.False(string.IsNullOrEmpty(await Api.UploadMedia(photo)));
         }
     }
 }

@@ -29,6 +29,7 @@ app.MapPost("/v13.0/{phone}/media", async (string phone, HttpRequest request) =>
     var form = request.HasFormContentType ? await request.ReadFormAsync() : null;
     if (form == null || form["messaging_product"] != "whatsapp") return Error(400, "messaging_product must be whatsapp.");
     if (form.Files["file"] is not IFormFile file) return Error(400, "No file was uploaded.");
+    if (string.IsNullOrEmpty(file.ContentType)) return Error(400, "The file has no content type.");
     using var content = new MemoryStream();
     await file.CopyToAsync(content);
     string id = Interlocked.Increment(ref lastId).ToString();
