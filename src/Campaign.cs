@@ -79,14 +79,17 @@ namespace WhatSender
             XmlSerializer xs = new XmlSerializer(typeof(Campaign));
             try
             {
-                StreamWriter reader = new StreamWriter(FName);
-                xs.Serialize(reader, this);
-                reader.Close();
+                using (StreamWriter reader = new StreamWriter(FName))
+                {
+                    xs.Serialize(reader, this);
+                    reader.Close();
+                }
                 return true;
             }
-            catch
+            catch (Exception Ex)
             {
-                // Any write or serialization failure is reported only as false.
+                // Any write or serialization failure is shown and reported as false.
+                MessageBox.Show(Ex.Message);
                 return false;
             }
 
