@@ -22,9 +22,9 @@ namespace WhatSender
             System.IO.File.WriteAllText(FileName, Content);
             foreach (CampaignReportRow row in Rows)
             {
-                // Field values are wrapped in quotes but inner quotes are not doubled, and Time
-                // uses the current culture's short date and time.
-                Content = $"\"{row.Number}\",\"{row.Message}\",\"{row.Time:g}\",\"{row.Status}\",\"{row.Details}\"{Environment.NewLine}";
+                // Field values are wrapped in quotes with inner quotes doubled, and Time uses the
+                // current culture's short date and time.
+                Content = $"\"{row.Number?.Replace("\"", "\"\"")}\",\"{row.Message?.Replace("\"", "\"\"")}\",\"{row.Time:g}\",\"{row.Status}\",\"{row.Details?.Replace("\"", "\"\"")}\"{Environment.NewLine}";
                 System.IO.File.AppendAllText(FileName, Content);
             }
         }
