@@ -279,7 +279,7 @@ namespace WhatSender
 
         public async Task<List<apiTemplate>> LoadAvailableTemplates()
         {
-            List<WhatSender.Models.apiTemplate> Templates = new List<apiTemplate>();
+            List<apiTemplate> Templates = new List<apiTemplate>();
 
             
              string apiUrl = string.Format("{0}/v13.0/{1}/message_templates?access_token={2}", ApiUrl, ApiBusinessAccountID, ApiKey);
@@ -291,24 +291,24 @@ namespace WhatSender
 
                 string response = await httpClient.GetAsync(apiUrl).Result.Content.ReadAsStringAsync();
 
-                JObject personObject = JsonConvert.DeserializeObject<JObject>(response);
+                JObject responseObject = JsonConvert.DeserializeObject<JObject>(response);
 
                 
 
                 // A null or empty response gives an empty list.
-                if (personObject != null && ((JToken)personObject).HasValues)
+                if (responseObject != null && responseObject.HasValues)
                 {
                     // Walks the children of the value of the first property in the response,
                     // taking each as one template.
-                    for (var i = ((JToken)personObject).First.First.First; i != null; i = i.Next)
+                    for (var i = responseObject.First.First.First; i != null; i = i.Next)
                     {
 
-                        apiTemplate _Template = JsonConvert.DeserializeObject<apiTemplate>(i.ToString());
+                        apiTemplate template = JsonConvert.DeserializeObject<apiTemplate>(i.ToString());
 
                         // Only approved templates are kept; any other status is dropped.
-                        if (_Template.status == "APPROVED")
+                        if (template.status == "APPROVED")
                         {
-                            Templates.Add(_Template);
+                            Templates.Add(template);
                         }
                         
 
