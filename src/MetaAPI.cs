@@ -134,7 +134,7 @@ namespace WhatSender
 
             // Serialized as object, so the runtime type's properties are written, not just those
             // of the declared type.
-            string st = System.Text.Json.JsonSerializer.Serialize<object>(new TemplateMessage()
+            string json = System.Text.Json.JsonSerializer.Serialize<object>(new TemplateMessage()
             {
                 messaging_product = "whatsapp",
                 to = ToPhone,
@@ -142,11 +142,11 @@ namespace WhatSender
                 template = template
             });
 
-            return this.SendQuery(st);
+            return this.SendQuery(json);
         }
 
         public string SendTextMessage(string ToPhone,string Text) {
-            string st = System.Text.Json.JsonSerializer.Serialize<object>(new TextMessage()
+            string json = System.Text.Json.JsonSerializer.Serialize<object>(new TextMessage()
             {
                 messaging_product = "whatsapp",
                 recipient_type = "individual",
@@ -159,12 +159,12 @@ namespace WhatSender
                 }
             });
 
-            return this.SendQuery(st);
+            return this.SendQuery(json);
         }
 
         public string SendMediaMessage(string ToPhone, string MediaId)
         {
-            string st = System.Text.Json.JsonSerializer.Serialize<object>(new MediaMessage()
+            string json = System.Text.Json.JsonSerializer.Serialize<object>(new MediaMessage()
             {
                 messaging_product = "whatsapp",
                 recipient_type = "individual",
@@ -176,7 +176,7 @@ namespace WhatSender
                 }
             });
 
-            return this.SendQuery(st);
+            return this.SendQuery(json);
         }
 
         public async Task<string> UploadMedia(string filePath) {
