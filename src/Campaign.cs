@@ -79,10 +79,10 @@ namespace WhatSender
             XmlSerializer xs = new XmlSerializer(typeof(Campaign));
             try
             {
-                using (StreamWriter reader = new StreamWriter(FName))
+                using (StreamWriter writer = new StreamWriter(FName))
                 {
-                    xs.Serialize(reader, this);
-                    reader.Close();
+                    xs.Serialize(writer, this);
+                    writer.Close();
                 }
                 return true;
             }
@@ -101,19 +101,19 @@ namespace WhatSender
             {
                 using (StreamReader reader = new StreamReader(FName))
                 {
-                    Campaign c1 = (Campaign)serializer.Deserialize(reader);
+                    Campaign campaign = (Campaign)serializer.Deserialize(reader);
                     reader.Close();
-                    return c1;
+                    return campaign;
                 }
             }
             catch
             {
                 // An unreadable file yields a new empty campaign whose Guid becomes LastGuid in
                 // the saved settings.
-                Campaign c1 = new Campaign();
-                Program.AppSettings.LastGuid = c1.Guid;
+                Campaign campaign = new Campaign();
+                Program.AppSettings.LastGuid = campaign.Guid;
                 Program.AppSettings.Save(Program.SettingFileName);
-                return c1;
+                return campaign;
             }
 
         }
