@@ -10,12 +10,12 @@ namespace WhatSender
 
         public HistoryReportItem(string Guid, string ReportFileName)
         {
-            string HeaderMarker = $"{Guid}-";
+            string GuidPrefix = $"{Guid}-";
             FileName = ReportFileName;
             FileInfo file = new FileInfo(FileName);
             // The title is the file name with every "Guid-" occurrence and ".html" removed, so a
             // report named "abc-Spring.html" lists as "Spring".
-            Title = file.Name.Replace(HeaderMarker, "").Replace(".html", "");
+            Title = file.Name.Replace(GuidPrefix, "").Replace(".html", "");
         }
 
         public override string ToString()
