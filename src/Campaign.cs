@@ -82,7 +82,6 @@ namespace WhatSender
                 using (StreamWriter writer = new StreamWriter(FName))
                 {
                     xs.Serialize(writer, this);
-                    writer.Close();
                 }
                 return true;
             }
